@@ -1,0 +1,19 @@
+/*
+ * On Start, replaces its own object with ObjectToInstantiate at the same position and under the
+ * same parent, then destroys itself, so a placeholder becomes the real object.
+ */
+using UnityEngine;
+
+public class InstantlyInstantiate : MonoBehaviour
+{
+	// object to instantiate on start
+	public GameObject ObjectToInstantiate;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		GameObject objectToDestroy = Instantiate(ObjectToInstantiate, transform.position, Quaternion.identity) as GameObject;
+		objectToDestroy.transform.parent = transform.parent;
+		Destroy(gameObject);
+	}
+}
