@@ -120,12 +120,15 @@ namespace UnityEngine
 			}
 		}
 
-		static List<MonoBehaviour> Live()
+		static List<MonoBehaviour> Live() { return Live<MonoBehaviour>(); }
+
+		/// <summary>The components of a kind on the live objects, as they stand now.</summary>
+		internal static List<T> Live<T>() where T : Component
 		{
-			List<MonoBehaviour> list = new List<MonoBehaviour>();
+			List<T> list = new List<T>();
 			foreach (GameObject go in objects)
 				foreach (Component c in go.components)
-					if (c is MonoBehaviour && !c.destroyed && ((MonoBehaviour)c).enabled) list.Add((MonoBehaviour)c);
+					if (c is T && !c.destroyed) list.Add((T)c);
 			return list;
 		}
 

@@ -62,21 +62,12 @@ namespace UnityEngine
 
 		internal static void Reset() { contacts.Clear(); }
 
-		static List<T> Live<T>() where T : Component
-		{
-			List<T> list = new List<T>();
-			foreach (GameObject go in Engine.objects)
-				foreach (Component c in go.components)
-					if (c is T && !c.destroyed) list.Add((T)c);
-			return list;
-		}
-
 		internal static void Step(float dt)
 		{
 			if (dt == 0) return;
 			HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
-			List<BoxCollider> colliders = Live<BoxCollider>();
-			foreach (Rigidbody body in Live<Rigidbody>())
+			List<BoxCollider> colliders = Engine.Live<BoxCollider>();
+			foreach (Rigidbody body in Engine.Live<Rigidbody>())
 			{
 				if (body.useGravity) body.velocity.y -= Gravity * dt;
 				body.transform.position = body.transform.position + body.velocity * dt;
@@ -137,7 +128,7 @@ namespace UnityEngine
 			hitInfo = new RaycastHit();
 			direction = direction.normalized;
 			float nearest = float.MaxValue;
-			foreach (BoxCollider box in Live<BoxCollider>())
+			foreach (BoxCollider box in Engine.Live<BoxCollider>())
 			{
 				if (box.Holds(origin)) continue;
 				float enter = 0, exit = float.MaxValue;

@@ -219,9 +219,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (GameObject go in Engine.objects)
-					if (go.GetComponent<Camera>() != null) return go.GetComponent<Camera>();
-				return null;
+				List<Camera> cameras = Engine.Live<Camera>();
+				return cameras.Count > 0 ? cameras[0] : null;
 			}
 		}
 
