@@ -56,9 +56,9 @@ public class JobTests
 	{
 		ToFrontend();
 		Do("tap 619 431", "frames 20");
-		Assert.Single(Output.Split("leaderboards shown")[1..]);
+		Assert.Equal(1, Printed("leaderboards shown"));
 		Do("tap 480 431", "frames 20");
-		Assert.Equal(2, Output.Split("leaderboards shown").Length - 1);
+		Assert.Equal(2, Printed("leaderboards shown"));
 	}
 
 	[Fact]
@@ -156,7 +156,7 @@ public class JobTests
 		Do("key z", "frames 1");
 		Assert.True(Find("StuntEffect(Clone)"));
 		Do("swipe 600 300 400 300", "frames 3");
-		Assert.Single(Show().Split("object StuntEffect(Clone)")[1..]);
+		Assert.Single(Engine.Objects, o => o.name == "StuntEffect(Clone)");
 		int before = Score;
 		Frames(100);
 		Assert.True(Score >= before + 2 * (100 + 10));
@@ -322,7 +322,7 @@ public class JobTests
 		Launch(0);
 		Do("tilt -1");
 		Until(() => Find("GameReview(Clone)"), 600);
-		Until(() => Output.Split("leaderboard 1096667").Length == 3);
+		Until(() => Printed("leaderboard 1096667") == 2);
 		Do("tap 780 135", "frames 1");
 		Assert.Equal("Frontend", Application.loadedLevelName);
 	}
@@ -349,9 +349,9 @@ public class JobTests
 		Frames(1);
 		Launch(23);
 		Do("tilt -1");
-		Until(() => Output.Split("leaderboard 1096667").Length == 3, 600);
+		Until(() => Printed("leaderboard 1096667") == 2, 600);
 		Do("tap 512 478", "frames 2");
-		Assert.Equal(2, Output.Split(post + "\n").Length - 1);
+		Assert.Equal(2, Printed(post + "\n"));
 		Assert.Contains("requestFailedEvent. error: duplicate", Output);
 		review = Show();
 		Assert.Contains("draw post-failed-panel", review);
@@ -362,10 +362,10 @@ public class JobTests
 	public void DecorAndEffectsMoveSwaySpinScaleFadeFollowAndReplaceThemselves()
 	{
 		ToFrontend();
-		Vector3 background = Find("Background").transform.position, spanner = Find("Spanner").transform.position;
+		Vector3 background = Find("Background").transform.position, swaying = Find("Spanner").transform.position;
 		Frames(10);
 		Assert.True(Find("Background").transform.position.x > background.x);
-		Assert.NotEqual(spanner.y, Find("Spanner").transform.position.y);
+		Assert.NotEqual(swaying.y, Find("Spanner").transform.position.y);
 		Assert.NotEqual(Quaternion.identity.w, Find("Cog").transform.rotation.w);
 		Assert.True(Find("Clouds").renderer.material.mainTextureOffset.x > 0);
 		Assert.InRange(Find("Title").renderer.material.color.a, 0.5f, 0.8f);
@@ -377,6 +377,13 @@ public class JobTests
 
 		Do("tap 480 265");
 		UntilLevel("Game01");
+		Until(() => Find("RecogniserWheelspin(Clone)"));
+		Transform hint = Find("RecogniserWheelspin(Clone)").transform;
+		Frames(10);
+		Assert.True(hint.position.y > 0);
+		Assert.False(Find("SpannerSpawner"));
+		Transform spanner = Find("BronzeSpanner(Clone)").transform;
+		Assert.NotEqual(1, spanner.rotation.w, 3);
 		Launch(23);
 		Assert.Equal(Find("Tyre").transform.position.x, Find("CameraRig").transform.position.x);
 		Assert.False(Find("PadPlaceholder"));

@@ -50,6 +50,9 @@ static class Play
 	/// <summary>What the game has printed since the given length of output.</summary>
 	public static string Since(int start) { return Output.Substring(start); }
 
+	/// <summary>How many times the game has printed a text.</summary>
+	public static int Printed(string text) { return Output.Split(text).Length - 1; }
+
 	public static GameObject Find(string name) { return GameObject.Find(name); }
 
 	public static T Script<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }

@@ -108,7 +108,7 @@ public class RuleTests
 		Do("key z", "frames 1");
 		Assert.Equal(2, Stunts());
 
-		Until(() => Output.Split("sound ramp").Length == 3);
+		Until(() => Printed("sound ramp") == 2);
 		Until(() => TyreScript.GetHeight() > 1);
 		Manager.GameOver(GameManager.GameOverType.Crash);
 		int before = Stunts();
