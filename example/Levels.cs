@@ -71,7 +71,7 @@ public static class Levels
 
 	static void Loader()
 	{
-		Obj("GameOptions").AddComponent<GameOptions>().nakedSkin = new GUISkin();
+		Obj("GameOptions").AddComponent<GameOptions>();
 		Obj("OpenFeint").AddComponent<OpenFeintController>();
 		Obj("Loader").AddComponent<LoadSplashScript>();
 	}
@@ -126,9 +126,7 @@ public static class Levels
 		leaderboards.AddComponent<ViewLeaderboardsScript>();
 		Launches(Button("Leaderboards", 0, -2, "leaderboards-button"), leaderboards);
 
-		HiScoreButtonScript hiScore = Button("HiScore", 2.5f, -2, "hiscore-button").AddComponent<HiScoreButtonScript>();
-		hiScore.HiScoreTexture = Tex("hiscore-button");
-		hiScore.HiScoreDisabledTexture = Tex("hiscore-button-disabled");
+		Button("HiScore", 2.5f, -2, "hiscore-button").AddComponent<HiScoreButtonScript>();
 		ToggleAudioButtonScript sound = Button("Sound", 5, -2, "sound-button").AddComponent<ToggleAudioButtonScript>();
 		sound.UpTex = Tex("sound-on");
 		sound.DownTex = Tex("sound-off");
@@ -310,17 +308,14 @@ public static class Levels
 		review.TotalTexture = Tex("total-label", 128, 32);
 		review.RetryOptionIcon = Tex("retry-button", 140, 140);
 		review.ExitOptionIcon = Tex("exit-button", 91, 91);
-		review.ReviewResultsText = Tex("review-results");
 		review.FacebookLogin = Tex("facebook-login", 166, 91);
 		review.FacebookPost = Tex("facebook-post", 166, 91);
 		review.FacebookDone = Tex("facebook-done", 166, 91);
 		review.FacebookSending = Tex("facebook-sending", 166, 91);
-		review.FacebookRetry = Tex("facebook-retry", 166, 91);
 		review.TwitterLogin = Tex("twitter-login", 166, 91);
 		review.TwitterPost = Tex("twitter-post", 166, 91);
 		review.TwitterDone = Tex("twitter-done", 166, 91);
 		review.TwitterSending = Tex("twitter-sending", 166, 91);
-		review.TwitterRetry = Tex("twitter-retry", 166, 91);
 		review.FacebookPostPanel = Tex("facebook-posted-panel", 512, 128);
 		review.TwitterPostPanel = Tex("twitter-posted-panel", 512, 128);
 		review.FailedPostPanel = Tex("post-failed-panel", 512, 128);

@@ -74,15 +74,13 @@ public static class Player
 		}
 	}
 
-	static string Format(float f) { return Math.Round(f, 2).ToString(CultureInfo.InvariantCulture); }
-
 	static void Show()
 	{
 		Console.WriteLine("level " + Application.loadedLevelName);
 		foreach (GameObject go in Engine.Objects)
 		{
 			Vector3 p = go.transform.position;
-			Console.WriteLine("object " + go.name + " " + Format(p.x) + " " + Format(p.y) + " " + Format(p.z));
+			Console.WriteLine("object " + go.name + " " + GUI.Format(p.x) + " " + GUI.Format(p.y) + " " + GUI.Format(p.z));
 		}
 		foreach (string call in GUI.Calls) Console.WriteLine(call);
 	}

@@ -142,11 +142,10 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Awaken(Behaviour b)
+		internal static void Awaken(MonoBehaviour b)
 		{
-			if (!(b is MonoBehaviour)) return;
-			Call((MonoBehaviour)b, "Awake", null);
-			Call((MonoBehaviour)b, "OnEnable", null);
+			Call(b, "Awake", null);
+			Call(b, "OnEnable", null);
 		}
 
 		/// <summary>Calls a script's method by name, public or not; a script without it is left
@@ -189,7 +188,7 @@ namespace UnityEngine
 					}
 			}
 			foreach (Object o in new List<Object>(map.Values))
-				if (o is Behaviour) Awaken((Behaviour)o);
+				if (o is MonoBehaviour) Awaken((MonoBehaviour)o);
 			return copy;
 		}
 

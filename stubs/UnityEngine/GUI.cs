@@ -26,7 +26,8 @@ namespace UnityEngine
 			GUILayout.Reset();
 		}
 
-		internal static string Format(float f) { return Math.Round(f, 2).ToString(CultureInfo.InvariantCulture); }
+		/// <summary>A number as the host prints it: at most two decimals.</summary>
+		public static string Format(float f) { return Math.Round(f, 2).ToString(CultureInfo.InvariantCulture); }
 
 		internal static void Record(string what, Rect r)
 		{

@@ -60,7 +60,7 @@ namespace UnityEngine
 		{
 			c.gameObject = this;
 			components.Add(c);
-			if (!template && c is Behaviour) Engine.Awaken((Behaviour)c);
+			if (!template && c is MonoBehaviour) Engine.Awaken((MonoBehaviour)c);
 		}
 
 		public T AddComponent<T>() where T : Component, new()
@@ -140,14 +140,10 @@ namespace UnityEngine
 		public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
 	}
 
-	public class Behaviour : Component
-	{
-		internal bool started;
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		public bool useGUILayout = true;
+		internal bool started;
 		internal List<IEnumerator> coroutines = new List<IEnumerator>();
 
 		public static void print(object message) { Debug.Log(message); }

@@ -139,7 +139,7 @@ namespace UnityEngine
 		public AudioClip(string name) { this.name = name; }
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public AudioClip clip;
 		public bool isPlaying { get; private set; }
@@ -202,7 +202,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUITexture : Behaviour
+	public class GUITexture : Component
 	{
 		public Color color = Color.white;
 		public Texture texture;
@@ -210,7 +210,7 @@ namespace UnityEngine
 
 	public class GUISkin : Object { }
 
-	public class Camera : Behaviour
+	public class Camera : Component
 	{
 		public float fieldOfView = 60;
 
