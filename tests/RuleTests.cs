@@ -28,18 +28,15 @@ public class RuleTests
 		ToGame();
 		RoadManager road = Script<RoadManager>("Road");
 		Frames(5);
-		road.AddDist(849);
-		Frames(1);
-		Assert.Equal(849, road.DistanceCovered);
-		road.AddDist(2);
-		Frames(1);
-		Assert.Equal(0, road.DistanceCovered);
-		road.AddDist(899);
-		Frames(1);
-		Assert.Equal(899, road.DistanceCovered);
-		road.AddDist(2);
-		Frames(1);
-		Assert.Equal(0, road.DistanceCovered);
+		foreach (int threshold in new[] { 850, 900 })
+		{
+			road.AddDist(threshold - 1);
+			Frames(1);
+			Assert.Equal(threshold - 1, road.DistanceCovered);
+			road.AddDist(2);
+			Frames(1);
+			Assert.Equal(0, road.DistanceCovered);
+		}
 
 		List<string> placed = new List<string>();
 		for (int i = 0; i < 60; i++)

@@ -188,16 +188,14 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		Material[] shared = { new Material() };
-		public Material material { get { return shared[0]; } set { shared[0] = value; } }
-		public Material[] materials { get { return shared; } }
+		public Material material = new Material();
+		public Material[] materials { get { return new Material[] { material }; } }
 
+		/// <summary>A copy has a material of its own.</summary>
 		internal override Component Copy()
 		{
 			Renderer copy = (Renderer)base.Copy();
-			copy.shared = new Material[shared.Length];
-			for (int i = 0; i < shared.Length; i++)
-				copy.shared[i] = new Material { name = shared[i].name, color = shared[i].color, mainTexture = shared[i].mainTexture };
+			copy.material = new Material { name = material.name, color = material.color, mainTexture = material.mainTexture };
 			return copy;
 		}
 	}
