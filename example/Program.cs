@@ -80,7 +80,9 @@ public static class Player
 		foreach (GameObject go in Engine.Objects)
 		{
 			Vector3 p = go.transform.position;
-			Console.WriteLine("object " + go.name + " " + GUI.Format(p.x) + " " + GUI.Format(p.y) + " " + GUI.Format(p.z));
+			Renderer r = go.renderer;
+			string texture = r != null && r.material.mainTexture != null ? " " + r.material.mainTexture.name : "";
+			Console.WriteLine("object " + go.name + " " + GUI.Format(p.x) + " " + GUI.Format(p.y) + " " + GUI.Format(p.z) + texture);
 		}
 		foreach (string call in GUI.Calls) Console.WriteLine(call);
 	}
