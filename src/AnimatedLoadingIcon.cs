@@ -31,7 +31,7 @@ public class AnimatedLoadingIcon : MonoBehaviour {
 		}
 		else
 		{
-            float fHeight = LoadingScreenImage.height / fScreenRatio;
+            float fHeight = LoadingScreenImage.height * fScreenRatio;
 			
 			float fBorder = ( LoadingScreenImage.width - fHeight ) / 2.0f;
 			

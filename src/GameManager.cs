@@ -271,7 +271,6 @@ public class GameManager : MonoBehaviour
 			{
 				// Steps 1 and 2 re-enter START; reaching 3 starts the music and play.
 				CountDownState++;
-				Instantiate(StartingPips[CountDownState]);
 				
 				
 				if (CountDownState < 3)
@@ -280,6 +279,7 @@ public class GameManager : MonoBehaviour
 				}
 				else
 				{
+					Instantiate(StartingPips[CountDownState]);
 					GameObject.Find("Music").GetComponent<AudioSource>().Play();
 					SetState(eGameState.eGameState_PLAY);
 					// Launch speed is twice the revs built up during the countdown, for example

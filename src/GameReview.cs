@@ -518,7 +518,7 @@ public class GameReview : MonoBehaviour {
                 break;
 
             case eReviewState.NumberScoreAppear:
-                ScoreDisplayed = (int)(GameObject.Find("ScoreManager").GetComponent<ScoreManagerScript>().GetScore() * fStateTimer);
+                ScoreDisplayed = (int)(GameObject.Find("ScoreManager").GetComponent<ScoreManagerScript>().GetScore() * fStateTimer / 0.5f);
                 if(fStateTimer > 0.5f)
                 {
                     ScoreDisplayed = GameObject.Find("ScoreManager").GetComponent<ScoreManagerScript>().GetScore();
@@ -526,7 +526,7 @@ public class GameReview : MonoBehaviour {
                 }
                 break;
             case eReviewState.NumberDistanceAppear:
-                DistanceDisplayed = (int)(GameObject.Find("ScoreManager").GetComponent<ScoreManagerScript>().GetDist() * fStateTimer);
+                DistanceDisplayed = (int)(GameObject.Find("ScoreManager").GetComponent<ScoreManagerScript>().GetDist() * fStateTimer / 0.5f);
                 if(fStateTimer > 0.5f)
                 {
                     DistanceDisplayed = GameObject.Find("ScoreManager").GetComponent<ScoreManagerScript>().GetDist();
@@ -534,7 +534,7 @@ public class GameReview : MonoBehaviour {
                 }
                 break;
             case eReviewState.NumberTotalAppear:
-                TotalDisplayed = (int)((DistanceDisplayed + ScoreDisplayed) * fStateTimer);
+                TotalDisplayed = (int)((DistanceDisplayed + ScoreDisplayed) * fStateTimer / 0.5f);
                 
                 if(fStateTimer > 0.5f)
                 {

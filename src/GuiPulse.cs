@@ -37,7 +37,7 @@ public class GuiPulse : MonoBehaviour {
 		}
 		table.Add("looptype", iTween.LoopType.none);
 		
-		iTween.ScaleTo(gameObject, table);
+		iTween.ScaleTo(objectToMove, table);
 	}
 	
 	// Update is called once per frame

@@ -89,7 +89,7 @@ public class HelpPageGUI : MonoBehaviour {
 		{
 			// Page i is centred when the offset equals 1024 times i. At scale 1, pages are 960
 			// wide and 1024 apart, leaving a 64-pixel gap.
-			Rect rPageRect = new Rect(Screen.width/2.0f-(480.0f*m_GUIScale)-CurrentPageOffset+(1024.0f * i),Screen.height/2.0f-320.0f*m_GUIScale,960*m_GUIScale,640*m_GUIScale);
+			Rect rPageRect = new Rect(Screen.width/2.0f-(480.0f*m_GUIScale)+(1024.0f * i-CurrentPageOffset)*m_GUIScale,Screen.height/2.0f-320.0f*m_GUIScale,960*m_GUIScale,640*m_GUIScale);
 			
 			GUI.DrawTexture( rPageRect, Pages[i]);
 		}

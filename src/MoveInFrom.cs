@@ -37,7 +37,7 @@ public class MoveInFrom : MonoBehaviour {
 		}
 		table.Add("looptype", iTween.LoopType.none);
 		
-		iTween.MoveFrom(gameObject, table);
+		iTween.MoveFrom(objectToMove, table);
 	}
 	
 	// Update is called once per frame

@@ -37,7 +37,7 @@ public class MoveTo : MonoBehaviour {
 		}
 		table.Add("looptype", iTween.LoopType.none);
 		
-		iTween.MoveTo(gameObject, table);
+		iTween.MoveTo(objectToMove, table);
 	}
 	
 	// Update is called once per frame

@@ -14,7 +14,7 @@ public class OnTouchUp : MonoBehaviour {
 		RaycastHit hit = new RaycastHit();
 		
 		for (var i = 0; i < Input.touchCount; ++i) {
-				if (Input.GetTouch(i).phase.Equals(TouchPhase.Began)) {
+				if (Input.GetTouch(i).phase.Equals(TouchPhase.Ended)) {
 				// Construct a ray from the current touch coordinates
 					Ray ray = Camera.main.ScreenPointToRay (Input.GetTouch(i).position);
 					if (Physics.Raycast(ray, out hit)) {

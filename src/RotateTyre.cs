@@ -119,7 +119,7 @@ public class RotateTyre : MonoBehaviour
 		ScoreManagerObj.AddScore( (int)RevRotation );
 		
 
-		transform.rotation = Quaternion.Euler(transform.rotation.x,StuntRotation + turnAngle,RollRotation);
+		transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x,StuntRotation + turnAngle,RollRotation);
 		
 		
 	}

@@ -30,8 +30,14 @@ public class JobTests
 		ToFrontend();
 		Do("tap 480 265", "frames 2");
 		Assert.True(Find("WhiteFade(Clone)"));
+		// An image wider than the screen fills its height and is cut evenly at the sides.
+		Until(() => Find("LoadingScreen(Clone)"));
+		AnimatedLoadingIcon wide = Find("LoadingScreen(Clone)").AddComponent<AnimatedLoadingIcon>();
+		wide.AnimationFrames = Script<AnimatedLoadingIcon>("LoadingScreen(Clone)").AnimationFrames;
+		wide.LoadingScreenImage = new Texture2D(1280, 640) { name = "wide" };
 		UntilLevel("Game01");
 		Assert.Contains("draw loading-screen", string.Join("\n", GUI.Calls));
+		Assert.Contains("draw wide -160 0 1280 640", GUI.Calls);
 		Frames(1);
 		Assert.Contains("Loading...\n", Output);
 		Assert.Contains("Finished\n", Output);
@@ -110,6 +116,8 @@ public class JobTests
 		Until(() => Manager.GetState() == GameManager.eGameState.eGameState_START);
 		Assert.True(Find("RecogniserWheelspin(Clone)"));
 		Assert.True(Find("Pip3(Clone)"));
+		Until(() => Find("Pip2(Clone)"));
+		Assert.Single(Engine.Objects, o => o.name == "Pip2(Clone)");
 		for (int i = 0; i < 6; i++) Do("key r", "frames 2");
 		Do("swipe 400 400 400 300", "frames 3");
 		RotateTyre revs = Script<RotateTyre>("TyreGraphicsRoot");
@@ -362,6 +370,19 @@ public class JobTests
 	public void DecorAndEffectsMoveSwaySpinScaleFadeFollowAndReplaceThemselves()
 	{
 		ToFrontend();
+		// Set to move another object, the movers move that one and stay where they are.
+		GameObject mover = new GameObject("Mover"), moved = new GameObject("Moved"), movedIn = new GameObject("MovedIn");
+		MoveTo to = mover.AddComponent<MoveTo>();
+		to.objectToMove = moved;
+		to.PositionToMoveTo = new Vector3(3, 0, 0);
+		MoveInFrom from = mover.AddComponent<MoveInFrom>();
+		from.objectToMove = movedIn;
+		from.PositionToMoveFrom = new Vector3(0, 6, 0);
+		GuiPulse pulse = mover.AddComponent<GuiPulse>();
+		pulse.objectToMove = moved;
+		pulse.PositionToMoveFrom = new Vector3(2, 2, 2);
+		Frames(1);
+		Assert.True(movedIn.transform.position.y > 5);
 		Vector3 background = Find("Background").transform.position, swaying = Find("Spanner").transform.position;
 		Frames(10);
 		Assert.True(Find("Background").transform.position.x > background.x);
@@ -374,6 +395,11 @@ public class JobTests
 		Assert.Equal(-6, Find("MenuTyre").transform.position.x, 3);
 		Assert.Equal(1.25f, Find("PlayGlow").transform.localScale.x, 3);
 		Assert.InRange(Find("Cloud").transform.position.x, 5, 7);
+		Assert.Equal(3, moved.transform.position.x, 3);
+		Assert.Equal(2, moved.transform.localScale.x, 3);
+		Assert.Equal(0, movedIn.transform.position.y, 3);
+		Assert.Equal(Vector3.zero, mover.transform.position);
+		Assert.Equal(Vector3.one, mover.transform.localScale);
 
 		Do("tap 480 265");
 		UntilLevel("Game01");

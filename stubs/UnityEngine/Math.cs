@@ -57,6 +57,20 @@ namespace UnityEngine
 			return Axis(Vector3.up, y) * Axis(new Vector3(1, 0, 0), x) * Axis(new Vector3(0, 0, 1), z);
 		}
 
+		/// <summary>The turns about x, y and z, in degrees from 0 to 360, that Euler makes this of.</summary>
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				float ax = (float)Math.Asin(Math.Max(-1, Math.Min(1, 2 * (w * x - y * z))));
+				float ay = (float)Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y));
+				float az = (float)Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
+				return new Vector3(Degrees(ax), Degrees(ay), Degrees(az));
+			}
+		}
+
+		static float Degrees(float radians) { return (radians / Mathf.Deg2Rad + 360) % 360; }
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(
