@@ -5,7 +5,7 @@ public class AnimatedLoadingIcon : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		fScale = (float) (Screen.width ) / 960.0f;
+		fScale = Screen.width / 960.0f;
 	}
 	
 	// Update is called once per frame

@@ -64,7 +64,7 @@ public class GUIScript : MonoBehaviour
 		bGuiVisible = true;
 		PauseButtonActive = true;
 	
-		m_GUIScale = ((float)Screen.height/640.0f);
+		m_GUIScale = Screen.height/640.0f;
 	}
 	
 	public void FireOffGuiTweens()
@@ -131,7 +131,7 @@ public class GUIScript : MonoBehaviour
 	
 	public float GetScale()
 	{
-		m_GUIScale = ((float)Screen.height/640.0f);
+		m_GUIScale = Screen.height/640.0f;
 		return m_GUIScale;
 	}
 	

@@ -145,7 +145,7 @@ public class GameManager : MonoBehaviour
 	float CalculateSpeed()
 	{	
 		float dwSpeedCalculated = defaultspeed;
-		float dwDistance = ((float)RoadManagerObj.DistanceCovered)/1000;
+		float dwDistance = RoadManagerObj.DistanceCovered/1000;
 		bool bIsBoosted;
 		bool bIsShielded;
 

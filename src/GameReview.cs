@@ -199,17 +199,13 @@ public class GameReview : MonoBehaviour {
 
     bool isFacebookLoggedIn()
     {
-        bool bLoggedIn = false;
-        bLoggedIn = FacebookAndroid.isSessionValid();
-        return bLoggedIn;
+        return FacebookAndroid.isSessionValid();
         
     }
 
     bool isTwitterLoggedIn()
     {
-        bool bLoggedIn = false;
-        bLoggedIn = TwitterAndroid.isLoggedIn();
-        return bLoggedIn;
+        return TwitterAndroid.isLoggedIn();
     }
 
     void doTwitterLogin()
@@ -225,8 +221,7 @@ public class GameReview : MonoBehaviour {
     void postFacebookMessage(string message)
     {
         Debug.Log("Android posting to Facebook...");
-        Dictionary<string, string> dict;
-        dict = new Dictionary<string, string>();
+        Dictionary<string, string> dict = new Dictionary<string, string>();
         dict.Add("access_token", FacebookAndroid.getSessionToken());
         dict.Add("message", message);
         FacebookAndroid.graphRequest("/me/feed/", "POST", dict);
@@ -240,8 +235,7 @@ public class GameReview : MonoBehaviour {
 
     string getMessageToPost(int distance, int score)
     {
-        string s = "I travelled " + distance + " meters with a total score of " + score + " in the Freewheelin mobile game!";
-        return s;
+        return "I travelled " + distance + " meters with a total score of " + score + " in the Freewheelin mobile game!";
     }
 
 
@@ -328,8 +322,8 @@ public class GameReview : MonoBehaviour {
         int ImageWidth = 773;
         int ImageHeight = 524;
 
-        float IntendedWidth = (float)ImageWidth / 960.0f;
-        float IntendedHeight = (float)ImageHeight / 640.0f; 
+        float IntendedWidth = ImageWidth / 960.0f;
+        float IntendedHeight = ImageHeight / 640.0f; 
 
         GUI.DrawTexture(new Rect(Screen.width/2 - 960 * fScale * IntendedWidth/2, Screen.height/2 - 640 * fScale * IntendedHeight / 2, 960 * fScale * IntendedWidth, 640 * fScale * IntendedHeight ), PanelTexture);
         UpdateNotifyPanels();

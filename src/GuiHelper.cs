@@ -101,7 +101,7 @@ public class GuiHelper : MonoBehaviour
 				h
 				), numberImage[cNumb] );		
 			
-			numOffset += (float)w/fImageDensity;
+			numOffset += w/fImageDensity;
 		}
 	}
 }

@@ -42,8 +42,7 @@ public class HoopScript : MonoBehaviour
 					GameObject.Find("GUI").GetComponent<GUIScript>().FireOffRecogniser( GUIScript.eRecogniserTypes.PerfectHoop );
 				
 				}
-				AudioSource audioSource = (AudioSource)GetComponent<AudioSource>();
-				audioSource.Play ();
+				GetComponent<AudioSource>().Play ();
 				bUsed = true;
 			}
 		}

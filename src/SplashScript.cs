@@ -14,7 +14,7 @@ public class SplashScript : MonoBehaviour {
 	void Start() {
 		Application.targetFrameRate = 60;
 		Screen.sleepTimeout = 0;
-		fGuiScale =(float) (Screen.width ) / 960.0f;
+		fGuiScale = Screen.width / 960.0f;
 		
 	}
 	

@@ -368,7 +368,7 @@ public class UpdateTyre : MonoBehaviour {
 	
 	public bool IsOnGround()
 	{
-		return FramesSinceOnGround < 2 ? true : false;
+		return FramesSinceOnGround < 2;
 	}
 	
 	public void SetBubbleActive( bool bActive )
