@@ -12,8 +12,8 @@ public class InstantlyInstantiate : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		GameObject objectToDestroy = Instantiate(ObjectToInstantiate, transform.position, Quaternion.identity) as GameObject;
-		objectToDestroy.transform.parent = transform.parent;
+		GameObject replacement = Instantiate(ObjectToInstantiate, transform.position, Quaternion.identity) as GameObject;
+		replacement.transform.parent = transform.parent;
 		Destroy(gameObject);
 	}
 }

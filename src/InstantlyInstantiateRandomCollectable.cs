@@ -16,8 +16,8 @@ public class InstantlyInstantiateRandomCollectable : MonoBehaviour
 		// the array needs at least three entries.
 		int r = Random.Range(0,3);
 
-		GameObject objectToDestroy = Instantiate(ObjectToInstantiate[r], transform.position, Quaternion.identity) as GameObject;
-		objectToDestroy.transform.parent = transform.parent;
+		GameObject replacement = Instantiate(ObjectToInstantiate[r], transform.position, Quaternion.identity) as GameObject;
+		replacement.transform.parent = transform.parent;
 		Destroy(gameObject);
 	}
 }

@@ -37,7 +37,7 @@ public class TimerScript : MonoBehaviour {
 
         string str = dwNumber.ToString();
 
-        char[] bytes = str.ToCharArray(0, str.Length);
+        char[] chars = str.ToCharArray(0, str.Length);
 		
         
 		float totalWidth = 0;
@@ -53,9 +53,9 @@ public class TimerScript : MonoBehaviour {
             GUI.color = new Color(1,0.5f,0.5f,1);
 
         int i = 0;
-		foreach (char thisbyte in bytes)
+		foreach (char ch in chars)
 		{
-			switch (thisbyte)
+			switch (ch)
 			{
 				case '0':
 					GUI.DrawTexture(new Rect(x + NumberSpacing * i - totalWidth, y - YPos, NumberWidth, NumberHeight), numberImage[0]);
