@@ -333,7 +333,7 @@ public class GameReview : MonoBehaviour {
             case eReviewState.Wait:
                 if (GUI.Button(new Rect(RetryButtonPos.x, RetryButtonPos.y, 140*fScale, 140*fScale), RetryOptionIcon))
                 {
-                    AudioSource.PlayClipAtPoint(GameObject.Find("GUI").GetComponent<GUIScript>().GuiAudio[1],transform.position);
+                    AudioSource.PlayClipAtPoint(GameObject.Find("GUI").GetComponent<GUIScript>().GuiAudio[(int)GUIScript.eGuiAudio.MinorPositive],transform.position);
                     Application.LoadLevel("Game01");
                     Destroy(this);
 
@@ -342,7 +342,7 @@ public class GameReview : MonoBehaviour {
                 if (GUI.Button(new Rect(ExitButtonPos.x, ExitButtonPos.y, ButtonDimensions.x, ButtonDimensions.y), ExitOptionIcon))
                 {
 					Destroy(this);
-					AudioSource.PlayClipAtPoint(GameObject.Find("GUI").GetComponent<GUIScript>().GuiAudio[0],transform.position);
+					AudioSource.PlayClipAtPoint(GameObject.Find("GUI").GetComponent<GUIScript>().GuiAudio[(int)GUIScript.eGuiAudio.MinorNegative],transform.position);
 		            Application.LoadLevel("Frontend");
 		            break;
                 }
@@ -362,7 +362,7 @@ public class GameReview : MonoBehaviour {
                         {
                             if (GUI.Button(new Rect(FacebookButtonPos.x, FacebookButtonPos.y, SmallButtonDimensions.x, SmallButtonDimensions.y), FacebookPost))
                             {
-                                AudioSource.PlayClipAtPoint(GameObject.Find("GUI").GetComponent<GUIScript>().GuiAudio[1],transform.position);
+                                AudioSource.PlayClipAtPoint(GameObject.Find("GUI").GetComponent<GUIScript>().GuiAudio[(int)GUIScript.eGuiAudio.MinorPositive],transform.position);
                                 eFacebookState = ePostingState.InProgress;
                                 Debug.Log("Facebook posting travelled : " + DistanceDisplayed + " Points : " + TotalDisplayed);
                                 postFacebookMessage(getMessageToPost(DistanceDisplayed, TotalDisplayed));
@@ -412,7 +412,7 @@ public class GameReview : MonoBehaviour {
                         {
                             if (GUI.Button(new Rect(TwitterButtonPos.x, TwitterButtonPos.y, SmallButtonDimensions.x, SmallButtonDimensions.y), TwitterPost))
                             {
-                                AudioSource.PlayClipAtPoint(GameObject.Find("GUI").GetComponent<GUIScript>().GuiAudio[1],transform.position);
+                                AudioSource.PlayClipAtPoint(GameObject.Find("GUI").GetComponent<GUIScript>().GuiAudio[(int)GUIScript.eGuiAudio.MinorPositive],transform.position);
                                 eTwitterState = ePostingState.InProgress;
                                 postTwitterMessage(getMessageToPost(DistanceDisplayed, TotalDisplayed));
                                 break;

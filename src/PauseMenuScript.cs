@@ -15,12 +15,12 @@ public class PauseMenuScript : MonoBehaviour {
         GUI.skin = nakedSkin;
 		GUI.DrawTexture(new Rect(Screen.width / 2 - (960 * m_GUIScale) / 2, Screen.height / 2 - (640 * m_GUIScale) / 2, 960 * m_GUIScale, 640 * m_GUIScale), Panel);
 		
-			if(GUI.Button (new Rect(Screen.width / 2 - 67 * m_GUIScale, Screen.height / 2 - 67 * m_GUIScale + 64 *  m_GUIScale, 134 * m_GUIScale, 134 * m_GUIScale), ContinueButtonImage)){
+			if(GUI.Button (new Rect(Screen.width / 2 - 67 * m_GUIScale, Screen.height / 2 - 67 * m_GUIScale + 64 *  m_GUIScale, ButtonW * m_GUIScale, ButtonH * m_GUIScale), ContinueButtonImage)){
 
 			Unpause();			
 			}
 
-			if(GUI.Button (new Rect(Screen.width / 2 - 67 * m_GUIScale - 145 * m_GUIScale, Screen.height / 2 - 67 * m_GUIScale + 64 *  m_GUIScale, 134 * m_GUIScale, 134 * m_GUIScale), QuitButtonImage)){
+			if(GUI.Button (new Rect(Screen.width / 2 - 67 * m_GUIScale - 145 * m_GUIScale, Screen.height / 2 - 67 * m_GUIScale + 64 *  m_GUIScale, ButtonW * m_GUIScale, ButtonH * m_GUIScale), QuitButtonImage)){
 
 			Unpause();
 			Application.LoadLevel("Frontend");
@@ -28,7 +28,7 @@ public class PauseMenuScript : MonoBehaviour {
 		
 		if (PlayerPrefs.GetInt("SoundActive") == 1)
 		{
-				if(GUI.Button (new Rect(Screen.width / 2 - 67 * m_GUIScale + 145 * m_GUIScale, Screen.height / 2 - 67 * m_GUIScale + 64 *  m_GUIScale, 134 * m_GUIScale, 134 * m_GUIScale), SoundOnButtonImage)){
+				if(GUI.Button (new Rect(Screen.width / 2 - 67 * m_GUIScale + 145 * m_GUIScale, Screen.height / 2 - 67 * m_GUIScale + 64 *  m_GUIScale, ButtonW * m_GUIScale, ButtonH * m_GUIScale), SoundOnButtonImage)){
 
 					GameObject.Find("GameOptions").GetComponent<GameOptions>().bSoundActive = 0;
 					GameObject.Find("GameOptions").GetComponent<GameOptions>().Save();		
@@ -37,7 +37,7 @@ public class PauseMenuScript : MonoBehaviour {
 		}
 		else
 		{
-				if(GUI.Button (new Rect(Screen.width / 2 - 67 * m_GUIScale + 145 * m_GUIScale, Screen.height / 2 - 67 * m_GUIScale + 64 *  m_GUIScale, 134 * m_GUIScale, 134 * m_GUIScale), SoundOffButtonImage)){
+				if(GUI.Button (new Rect(Screen.width / 2 - 67 * m_GUIScale + 145 * m_GUIScale, Screen.height / 2 - 67 * m_GUIScale + 64 *  m_GUIScale, ButtonW * m_GUIScale, ButtonH * m_GUIScale), SoundOffButtonImage)){
 
 					GameObject.Find("GameOptions").GetComponent<GameOptions>().bSoundActive = 1;
 					GameObject.Find("GameOptions").GetComponent<GameOptions>().Save();		
