@@ -47,9 +47,6 @@ static class Play
 		return Output.Substring(start);
 	}
 
-	/// <summary>What the game has printed since the given length of output.</summary>
-	public static string Since(int start) { return Output.Substring(start); }
-
 	/// <summary>How many times the game has printed a text.</summary>
 	public static int Printed(string text) { return Output.Split(text).Length - 1; }
 
